@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -85,19 +86,34 @@ namespace Cache
     {
         private static readonly FieldInfo field;
         private static readonly PropertyInfo property;
+        private static readonly FieldInfo textChangedKey;
+        private static readonly PropertyInfo events;
 
         static TextBoxExt()
         {
             var t = typeof(Control);
             field = t.GetField("text", BindingFlags.NonPublic | BindingFlags.Instance);
             property = t.GetProperty("WindowText", BindingFlags.NonPublic | BindingFlags.Instance);
+            textChangedKey = t.GetField("TextChangedEvent", BindingFlags.NonPublic | BindingFlags.Static);
+            events = typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         public static void SetText(this TextBox tb, string text)
         {
             // Writes the private text field and the WindowText property directly instead of Text,
             // so the control is updated without going through the Text setter and its change
-            // handling.
+            // handling. Mono has no WindowText and shows text kept elsewhere, so there the
+            // TextChanged handlers are taken out of the control's Events while Text is set.
+            if (property == null)
+            {
+                var list = (EventHandlerList)events.GetValue(tb, null);
+                object key = textChangedKey.GetValue(null);
+                Delegate handler = list[key];
+                list.RemoveHandler(key, handler);
+                tb.Text = text;
+                list.AddHandler(key, handler);
+                return;
+            }
             field.SetValue(tb, text);
             property.SetValue(tb, text, null);
         }

@@ -1,4 +1,3 @@
-using SchoolInfo.DAL.DB;
 
 
 

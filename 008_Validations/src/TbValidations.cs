@@ -80,7 +80,7 @@ namespace Validations
             // The literal comparison below only runs once every required mask position is filled.
             if (mask.MaskCompleted) // Only if the mask is completed
             {
-                if (mask.Text == " - -")
+                if (mask.Text == "  -  -")
                 {
                     return false;                    
                 }
@@ -93,7 +93,7 @@ namespace Validations
         {
             MaskedTextBox mask = sender as MaskedTextBox;
             // This literal is what the time mask's Text holds when no digits are entered.
-            if (mask.Text == " :")
+            if (mask.Text == "  :")
             {
                 MessageBox.Show("Please don't leave batch time field empty", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Hand); //Displays messagebox with custom message,title,buttons,icon
                 e.Cancel = true;

@@ -1,0 +1,46 @@
+using Response;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Threading.Tasks;
+
+namespace Request
+{
+    /// <summary>
+    /// Client for the school's web service; all calls share one HttpClient and handler, so the
+    /// session cookie of a login is sent with later requests.
+    /// </summary>
+    public static class API
+    {
+        static HttpClient client;
+        static HttpClientHandler handler;
+
+        static API()
+        {
+            handler = new HttpClientHandler { UseCookies = true };
+            client = new HttpClient(handler);
+            client.DefaultRequestHeaders.Accept.Clear();
+            client.DefaultRequestHeaders.Accept.Add(
+                new MediaTypeWithQualityHeaderValue("application/json"));
+        }
+
+        /// <summary>
+        /// Posts the pairs form-encoded and reads the service's StandardResponse. A connection
+        /// failure comes back as a response with status "Error" instead of an exception.
+        /// </summary>
+        public static async Task<StandardResponse> PostRequest(List<KeyValuePair<string, string>> DataList, string url)
+        {
+            try
+            {
+                using (HttpResponseMessage res = await client.PostAsync(url, new FormUrlEncodedContent(DataList)))
+                {
+                    return await res.Content.ReadAsAsync<StandardResponse>();
+                }
+            }
+            catch (HttpRequestException ex)
+            {
+                return new StandardResponse("Error", ex.Message);
+            }
+        }
+    }
+}
