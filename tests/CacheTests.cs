@@ -45,12 +45,15 @@ namespace Tests
         [Fact]
         public void SetTextChangesTheTextWithoutRaisingTextChanged()
         {
-            var box = new TextBox { Text = "old" };
-            int raised = 0;
-            box.TextChanged += (s, e) => raised++;
-            box.SetText("new");
-            Assert.Equal("new", box.Text);
-            Assert.Equal(0, raised);
+            Ui.Invoke(() =>
+            {
+                var box = new TextBox { Text = "old" };
+                int raised = 0;
+                box.TextChanged += (s, e) => raised++;
+                box.SetText("new");
+                Assert.Equal("new", box.Text);
+                Assert.Equal(0, raised);
+            });
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Validations;
@@ -11,10 +12,10 @@ namespace Tests
         /// Calls a Validating handler the way the form's event does and returns the warning shown
         /// (null if none); focus is kept exactly when a warning shows.
         /// </summary>
-        static string Validate(CancelEventHandler handler, Control control)
+        static string Validate(CancelEventHandler handler, Func<Control> control)
         {
             var e = new CancelEventArgs();
-            string shown = Dialogs.Answer("OK", () => handler(control, e));
+            string shown = Ui.Answer("OK", () => handler(control(), e));
             Assert.Equal(shown != null, e.Cancel);
             return shown;
         }
@@ -22,30 +23,30 @@ namespace Tests
         [Fact]
         public void MobileNumberNeedsTenDigitsStartingSixToNine()
         {
-            Assert.Null(Validate(TbValidations.ValidationMobNo, new TextBox { Text = "9876543210" }));
-            Assert.Null(Validate(TbValidations.ValidationMobNo, new TextBox()));
-            Assert.Equal("Invalid mobile number", Validate(TbValidations.ValidationMobNo, new TextBox { Text = "5876543210" }));
+            Assert.Null(Validate(TbValidations.ValidationMobNo, () => new TextBox { Text = "9876543210" }));
+            Assert.Null(Validate(TbValidations.ValidationMobNo, () => new TextBox()));
+            Assert.Equal("Invalid mobile number", Validate(TbValidations.ValidationMobNo, () => new TextBox { Text = "5876543210" }));
         }
 
         [Fact]
         public void PanNeedsFiveLettersFourDigitsOneLetter()
         {
-            Assert.Null(Validate(TbValidations.ValidatePAN, new TextBox { Text = "ABCDE1234F" }));
-            Assert.Equal("Invalid PAN number", Validate(TbValidations.ValidatePAN, new TextBox { Text = "abcde1234f" }));
+            Assert.Null(Validate(TbValidations.ValidatePAN, () => new TextBox { Text = "ABCDE1234F" }));
+            Assert.Equal("Invalid PAN number", Validate(TbValidations.ValidatePAN, () => new TextBox { Text = "abcde1234f" }));
         }
 
         [Fact]
         public void EmptyTextboxWarnsAndCancels()
         {
-            Assert.Null(Validate(TbValidations.ValidateEmptyTextbox, new TextBox { Text = "x" }));
-            Assert.Equal("Please don't leave fields empty", Validate(TbValidations.ValidateEmptyTextbox, new TextBox()));
+            Assert.Null(Validate(TbValidations.ValidateEmptyTextbox, () => new TextBox { Text = "x" }));
+            Assert.Equal("Please don't leave fields empty", Validate(TbValidations.ValidateEmptyTextbox, () => new TextBox()));
         }
 
         [Fact]
         public void EmptyBatchTimeWarnsAndCancels()
         {
-            Assert.Null(Validate(TbValidations.ValidateTime, new MaskedTextBox("90:00") { Text = "0930" }));
-            Assert.Equal("Please don't leave batch time field empty", Validate(TbValidations.ValidateTime, new MaskedTextBox("90:00")));
+            Assert.Null(Validate(TbValidations.ValidateTime, () => new MaskedTextBox("90:00") { Text = "0930" }));
+            Assert.Equal("Please don't leave batch time field empty", Validate(TbValidations.ValidateTime, () => new MaskedTextBox("90:00")));
         }
 
         [Fact]
@@ -54,19 +55,19 @@ namespace Tests
             foreach (char key in "7\b")
             {
                 var e = new KeyPressEventArgs(key);
-                Assert.Null(Dialogs.Answer("OK", () => TbValidations.NumericOnly(new TextBox(), e)));
+                Assert.Null(Ui.Answer("OK", () => TbValidations.NumericOnly(new TextBox(), e)));
                 Assert.False(e.Handled);
             }
             var letter = new KeyPressEventArgs('a');
-            Assert.Equal("Please type numeric values only", Dialogs.Answer("OK", () => TbValidations.NumericOnly(new TextBox(), letter)));
+            Assert.Equal("Please type numeric values only", Ui.Answer("OK", () => TbValidations.NumericOnly(new TextBox(), letter)));
             Assert.True(letter.Handled);
         }
 
         [Fact]
         public void EmptyMaskedDateIsReported()
         {
-            Assert.False(TbValidations.ValidateEmptyMaskedTextbox(new MaskedTextBox("99-99-9999"), null));
-            Assert.True(TbValidations.ValidateEmptyMaskedTextbox(new MaskedTextBox("99-99-9999") { Text = "15012024" }, null));
+            Assert.False(Ui.Invoke(() => TbValidations.ValidateEmptyMaskedTextbox(new MaskedTextBox("99-99-9999"), EventArgs.Empty)));
+            Assert.True(Ui.Invoke(() => TbValidations.ValidateEmptyMaskedTextbox(new MaskedTextBox("99-99-9999") { Text = "15012024" }, EventArgs.Empty)));
         }
     }
 }

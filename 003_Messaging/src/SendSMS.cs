@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
@@ -15,6 +16,12 @@ namespace Messaging
     public static class SendSMS
     {
         #region Functions
+
+        /// <summary>
+        /// The gateway's address: the running program's appSettings key "SmsGatewayUrl", else
+        /// fast2sms itself.
+        /// </summary>
+        static readonly string url = ConfigurationManager.AppSettings["SmsGatewayUrl"] ?? "https://www.fast2sms.com/dev/bulkV2";
 
         /// <summary>
         /// Every send builds its own client through this method or directly, and then sets headers
@@ -41,7 +48,6 @@ namespace Messaging
             // The gateway reads the API key from the "authorization" header, not from the form
             // body.
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             // The body is sent form-encoded while the reply is requested as JSON. Both
             // ReadAsAsync<MessageErrorModel> and the dialog texts rely on that JSON reply.
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
@@ -92,7 +98,6 @@ namespace Messaging
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),
@@ -143,7 +148,7 @@ namespace Messaging
             try
             {
                 using (var response =
-                    await client.PostAsync("https://www.fast2sms.com/dev/bulkV2", content))
+                    await client.PostAsync(url, content))
                 {
                     var result =
                     await response.Content.ReadAsAsync<MessageErrorModel>();
@@ -185,7 +190,7 @@ namespace Messaging
             try
             {
                 using (var response =
-                    await client.PostAsync("https://www.fast2sms.com/dev/bulkV2", content))
+                    await client.PostAsync(url, content))
                 {
                     var result =
                     await response.Content.ReadAsAsync<MessageErrorModel>();
@@ -227,7 +232,7 @@ namespace Messaging
             try
             {
                 using
-                    (await client.PostAsync("https://www.fast2sms.com/dev/bulkV2", content)) { return; }
+                    (await client.PostAsync(url, content)) { return; }
             }
             catch (HttpRequestException)
             {
@@ -245,7 +250,6 @@ namespace Messaging
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),
@@ -283,7 +287,6 @@ namespace Messaging
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),
@@ -322,7 +325,6 @@ $"{studentName}|Rs. {balance}|{Models.SchoolData.Mobile}|{SMSCodeModel.SchoolNam
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),
@@ -356,7 +358,6 @@ $"{studentName}|Rs. {balance}|{Models.SchoolData.Mobile}|{SMSCodeModel.SchoolNam
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),
@@ -390,7 +391,6 @@ $"{studentName}|Rs. {balance}|{Models.SchoolData.Mobile}|{SMSCodeModel.SchoolNam
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),
@@ -424,7 +424,6 @@ $"{studentName}|Rs. {balance}|{Models.SchoolData.Mobile}|{SMSCodeModel.SchoolNam
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),
@@ -471,7 +470,6 @@ $"{Name}|{expiryDate.Day}/{expiryDate.Month}/{expiryDate.Year}|{SMSCodeModel.Sch
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),
@@ -514,7 +512,6 @@ $"{Name}|{expiryDate.Day}/{expiryDate.Month}/{expiryDate.Year}|{SMSCodeModel.Sch
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),
@@ -547,7 +544,6 @@ $"{Name}|{expiryDate.Day}/{expiryDate.Month}/{expiryDate.Year}|{SMSCodeModel.Sch
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),
@@ -581,7 +577,6 @@ $"{Name}|{expiryDate.Day}/{expiryDate.Month}/{expiryDate.Year}|{SMSCodeModel.Sch
             client.DefaultRequestHeaders.Accept.Add(
                 new MediaTypeWithQualityHeaderValue("application/json"));
             client.DefaultRequestHeaders.Add("authorization", "YOUR_FAST2SMS_API_KEY");
-            const string url = "https://www.fast2sms.com/dev/bulkV2";
             var content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string,string>("route","dlt"),

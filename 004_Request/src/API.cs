@@ -1,5 +1,7 @@
 using Response;
+using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
@@ -14,6 +16,13 @@ namespace Request
     {
         static HttpClient client;
         static HttpClientHandler handler;
+
+        /// <summary>
+        /// The service's base address, from the running program's appSettings key
+        /// "SchoolServiceUrl"; it takes the place of the scheme and host of each URL. Absent, the
+        /// URLs are used as given.
+        /// </summary>
+        static readonly string baseUrl = ConfigurationManager.AppSettings["SchoolServiceUrl"];
 
         static API()
         {
@@ -30,6 +39,10 @@ namespace Request
         /// </summary>
         public static async Task<StandardResponse> PostRequest(List<KeyValuePair<string, string>> DataList, string url)
         {
+            if (baseUrl != null)
+            {
+                url = new Uri(new Uri(baseUrl), new Uri(url).PathAndQuery).ToString();
+            }
             try
             {
                 using (HttpResponseMessage res = await client.PostAsync(url, new FormUrlEncodedContent(DataList)))
