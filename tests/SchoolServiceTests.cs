@@ -1,4 +1,3 @@
-using Messaging;
 using Models;
 using Request;
 using Stubs;
