@@ -174,8 +174,12 @@ namespace Stubs
             {
                 return (200, new { Status = "Error", Msg = "Please login first" });
             }
-            string missing = new[] { "name", "mobileNo" }.FirstOrDefault(field => string.IsNullOrEmpty(form[field]))
-                ?? new[] { "birthDate", "enquiryDate" }.FirstOrDefault(field => !DateTime.TryParseExact(form[field], "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out _));
+            DateTime birthDate = default(DateTime), enquiryDate = default(DateTime);
+            string missing = string.IsNullOrEmpty(form["name"]) ? "name"
+                : string.IsNullOrEmpty(form["mobileNo"]) ? "mobileNo"
+                : !TryDate(form["birthDate"], out birthDate) ? "birthDate"
+                : !TryDate(form["enquiryDate"], out enquiryDate) ? "enquiryDate"
+                : null;
             if (missing != null)
             {
                 return (200, new { Status = "Error", Msg = $"Invalid or missing {missing}" });
@@ -187,13 +191,16 @@ namespace Stubs
                 Name = form["name"],
                 Address = form["address"],
                 MobileNo = form["mobileNo"],
-                BirthDate = DateTime.ParseExact(form["birthDate"], "MM/dd/yyyy", CultureInfo.InvariantCulture),
+                BirthDate = birthDate,
                 EnquiryPurpose = form["enquiryPurpose"],
-                EnquiryDate = DateTime.ParseExact(form["enquiryDate"], "MM/dd/yyyy", CultureInfo.InvariantCulture),
+                EnquiryDate = enquiryDate,
             };
             Enquiries.Add(enquiry);
             Console.WriteLine($"Enquiry for {enquiry.SchoolID}/{enquiry.BranchName}: {enquiry.Name}, {enquiry.MobileNo}, {enquiry.EnquiryPurpose}, born {enquiry.BirthDate:dd/MM/yyyy}, on {enquiry.EnquiryDate:dd/MM/yyyy}");
             return (200, new { Status = "Success", Msg = "Enquiry registered" });
         }
+
+        static bool TryDate(string text, out DateTime date) =>
+            DateTime.TryParseExact(text, "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
     }
 }
