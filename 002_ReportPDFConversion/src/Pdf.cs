@@ -33,9 +33,11 @@ namespace ReportPDFConversion
                 document.Add(new Paragraph(extraInfo));
             }
             var table = new PdfPTable(numberOfCols) { WidthPercentage = 100, HeaderRows = 1, SpacingBefore = 10 };
+            Font headerFont = FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 10);
+            Font cellFont = FontFactory.GetFont(FontFactory.HELVETICA, 10);
             foreach (string headerName in headerNames)
             {
-                table.AddCell(new Phrase(headerName, FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 10)));
+                table.AddCell(new Phrase(headerName, headerFont));
             }
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
@@ -45,7 +47,7 @@ namespace ReportPDFConversion
                 }
                 for (int i = 0; i < numberOfCols; i++)
                 {
-                    table.AddCell(new Phrase(Convert.ToString(row.Cells[i].Value), FontFactory.GetFont(FontFactory.HELVETICA, 10)));
+                    table.AddCell(new Phrase(Convert.ToString(row.Cells[i].Value), cellFont));
                 }
             }
             document.Add(table);
