@@ -23,8 +23,8 @@ namespace Example
             SMSCodeModel.SchoolName = "Sample Institute";
             SMSCodeModel.Admission = "101";
 
-            Test.Login("admin", "admin123").Wait();
-            Test.SendEnquiry("Asha", "5 Hill Road", "9123456780", new DateTime(2001, 4, 9), "Car licence", DateTime.Today).Wait();
+            Console.WriteLine("Login: " + Test.Login("admin", "admin123").Result.Msg);
+            Console.WriteLine("Enquiry: " + Test.SendEnquiry("Asha", "5 Hill Road", "9123456780", new DateTime(2001, 4, 9), "Car licence", DateTime.Today).Result.Msg);
 
             Console.WriteLine("Registration SMS: " + SendSMS.RegistrationSMS("Ravi", "9123456789").Result);
 

@@ -91,7 +91,7 @@ namespace Tests
                 Assert.Equal(new[]
                 {
                     "9123456789 DRVSCL 105 Ravi|Rs. 2500|Sample Institute|9876543210",
-                    "9123456789 DRVSCL 105 Ravi|Rs. 1000|9876543210|Sample Institute",
+                    "9123456789 DRVSCL 105 Ravi|Rs. 1000|Sample Institute|9876543210",
                     "9123456789 DRVSCL 106 Ravi|5/3/2027|Sample Institute|9876543210",
                     "9123456789 DRVSCL 107 Ravi|MH12AB1234|5/3/2027|Sample Institute|9876543210",
                     "9123456789 DRVSCL 108 Ravi|MH12AB1234|5/3/2027|Sample Institute|9876543210",

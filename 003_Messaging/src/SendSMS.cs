@@ -293,7 +293,7 @@ namespace Messaging
                 new KeyValuePair<string,string>("sender_id",SMSCodeModel.Header),
                 new KeyValuePair<string,string>("message", SMSCodeModel.Remainder),
                 new KeyValuePair<string,string>("variables_values",
-$"{studentName}|Rs. {balance}|{Models.SchoolData.Mobile}|{SMSCodeModel.SchoolName}"),
+$"{studentName}|Rs. {balance}|{SMSCodeModel.SchoolName}|{Models.SchoolData.Mobile}"),
                 new KeyValuePair<string,string>("numbers", phoneNo),
             });
             try

@@ -36,7 +36,7 @@ namespace Messaging
 				new MediaTypeWithQualityHeaderValue("application/json"));
 		}
 
-		public static async Task Login(string username, string password)
+		public static async Task<Response> Login(string username, string password)
 		{
 			string request = "http://localhost:3000/api/user/login";
 
@@ -51,8 +51,8 @@ namespace Messaging
 
 				});
 
-			// Only HttpRequestException is caught; a failed request returns silently, and other
-			// exceptions still reach the caller.
+			// Only HttpRequestException is caught; a failed request returns a Response with status
+			// "Error", and other exceptions still reach the caller.
 			try
 			{
 				using (HttpResponseMessage res = await client.PostAsync(request, form))
@@ -60,15 +60,16 @@ namespace Messaging
 					// Reads the cookies stored for the service root after login, but the result is
 					// discarded.
 					CookieCollection cookies = handler.CookieContainer.GetCookies(new Uri("http://localhost:3000/"));
-					return;
+					return await res.Content.ReadAsAsync<Response>();
 				}
 			}
-			catch (HttpRequestException)
+			catch (HttpRequestException ex)
 			{
+				return new Response { Status = "Error", Msg = ex.Message };
 			}
 		}
 
-		public static async Task SendEnquiry(string name, string address, string mobileNo, DateTime birthDate, string enquiryPurpose, DateTime enquiryDate)
+		public static async Task<Response> SendEnquiry(string name, string address, string mobileNo, DateTime birthDate, string enquiryPurpose, DateTime enquiryDate)
 		{
 			string request = "http://localhost:3000/api/enquiry/register";
 
@@ -89,14 +90,14 @@ namespace Messaging
 			{
 				using (HttpResponseMessage res = await client.PostAsync(request, form))
 				{
-					// Assumes a JSON body with Msg and Status; the parsed response is not returned
-					// to the caller.
+					// Assumes a JSON body with Msg and Status, and returns it to the caller.
 					Response response = await res.Content.ReadAsAsync<Response>();
-					return;
+					return response;
 				}
 			}
-			catch (HttpRequestException)
+			catch (HttpRequestException ex)
 			{
+				return new Response { Status = "Error", Msg = ex.Message };
 			}
 		}
 	}

@@ -49,9 +49,9 @@ namespace Request
 
             StandardResponse ar = await API.PostRequest(DataList, "https://school-service.example/api/user/login");
 
-            // Checked before the status, so any response whose school differs shows this warning,
-            // whatever its status.
-            if (ar.SchoolID != SchoolData.SchoolID)
+            // Only a successful login of another school's account gets this warning; a failure
+            // shows the service's own message below.
+            if (ar.Status == Status.SUCCESS && ar.SchoolID != SchoolData.SchoolID)
             {
                 MessageBox.Show("Please login with same username and password", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
