@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel.Design;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -14,17 +13,17 @@ namespace Validations
         #region Masked Textbox Validations
         public static void ValidationMobNo(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            TextBox mask = sender as TextBox;
+            TextBox textBox = sender as TextBox;
             // An empty mobile field passes here; emptiness is checked separately by
             // ValidateEmptyTextbox.
-            if (String.IsNullOrEmpty(mask.Text))
+            if (String.IsNullOrEmpty(textBox.Text))
             {
                 return;
             }
 
             // Ten digits in all, first one 6 to 9, e.g. 9876543210 passes, 5876543210 fails.
-            Regex formatBuffaloAge = new Regex(@"^[6-9]\d{9}$");
-            if (!formatBuffaloAge.IsMatch(mask.Text))
+            Regex mobileNumberFormat = new Regex(@"^[6-9]\d{9}$");
+            if (!mobileNumberFormat.IsMatch(textBox.Text))
             {
                 MessageBox.Show("Invalid mobile number", "Mobile number error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 e.Cancel = true;
@@ -34,8 +33,8 @@ namespace Validations
         public static void NumericOnly(object sender, KeyPressEventArgs e)
         {
 
-            // Character code 8 is Backspace, let through so the user can still delete digits.
-            if (Char.IsDigit(e.KeyChar) || Convert.ToInt32(e.KeyChar)==8)
+            // Backspace is let through so the user can still delete digits.
+            if (Char.IsDigit(e.KeyChar) || e.KeyChar == (char)Keys.Back)
             {
 
             }
@@ -49,15 +48,15 @@ namespace Validations
         
         public static void ValidatePAN(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            TextBox mask = sender as TextBox;
-            if (String.IsNullOrEmpty(mask.Text))
+            TextBox textBox = sender as TextBox;
+            if (String.IsNullOrEmpty(textBox.Text))
             {
                 return;
             }
             // Five capital letters, four digits, one capital letter, e.g. ABCDE1234F; lowercase
             // input fails.
-            Regex formatBuffaloAge = new Regex(@"^[A-Z]{5}\d{4}[A-Z]{1}$");
-            if (!formatBuffaloAge.IsMatch(mask.Text))
+            Regex panFormat = new Regex(@"^[A-Z]{5}\d{4}[A-Z]{1}$");
+            if (!panFormat.IsMatch(textBox.Text))
             {
                 MessageBox.Show("Invalid PAN number", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Hand); //Displays messagebox with custom message,title,buttons,icon
                 e.Cancel = true;
@@ -66,8 +65,8 @@ namespace Validations
         
         public static void ValidateEmptyTextbox(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            TextBox mask = sender as TextBox;
-            if (mask.TextLength == 0)
+            TextBox textBox = sender as TextBox;
+            if (textBox.TextLength == 0)
             {
                 MessageBox.Show("Please don't leave fields empty", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Hand); //Displays messagebox with custom message,title,buttons,icon
                 e.Cancel = true;
