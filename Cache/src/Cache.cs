@@ -84,18 +84,18 @@ namespace Cache
 
     public static class TextBoxExt
     {
-        private static readonly FieldInfo field;
-        private static readonly PropertyInfo property;
+        private static readonly FieldInfo textField;
+        private static readonly PropertyInfo windowTextProperty;
         private static readonly FieldInfo textChangedKey;
-        private static readonly PropertyInfo events;
+        private static readonly PropertyInfo eventsProperty;
 
         static TextBoxExt()
         {
             var t = typeof(Control);
-            field = t.GetField("text", BindingFlags.NonPublic | BindingFlags.Instance);
-            property = t.GetProperty("WindowText", BindingFlags.NonPublic | BindingFlags.Instance);
+            textField = t.GetField("text", BindingFlags.NonPublic | BindingFlags.Instance);
+            windowTextProperty = t.GetProperty("WindowText", BindingFlags.NonPublic | BindingFlags.Instance);
             textChangedKey = t.GetField("TextChangedEvent", BindingFlags.NonPublic | BindingFlags.Static);
-            events = typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
+            eventsProperty = typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         public static void SetText(this TextBox tb, string text)
@@ -104,9 +104,9 @@ namespace Cache
             // so the control is updated without going through the Text setter and its change
             // handling. Mono has no WindowText and shows text kept elsewhere, so there the
             // TextChanged handlers are taken out of the control's Events while Text is set.
-            if (property == null)
+            if (windowTextProperty == null)
             {
-                var list = (EventHandlerList)events.GetValue(tb, null);
+                var list = (EventHandlerList)eventsProperty.GetValue(tb, null);
                 object key = textChangedKey.GetValue(null);
                 Delegate handler = list[key];
                 list.RemoveHandler(key, handler);
@@ -114,8 +114,8 @@ namespace Cache
                 list.AddHandler(key, handler);
                 return;
             }
-            field.SetValue(tb, text);
-            property.SetValue(tb, text, null);
+            textField.SetValue(tb, text);
+            windowTextProperty.SetValue(tb, text, null);
         }
     }
 }
