@@ -1,7 +1,3 @@
-using System.Net.Http;
-
-
-
 namespace Messaging
 {
     /// <summary>

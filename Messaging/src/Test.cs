@@ -91,8 +91,7 @@ namespace Messaging
 				using (HttpResponseMessage res = await client.PostAsync(request, form))
 				{
 					// Assumes a JSON body with Msg and Status, and returns it to the caller.
-					Response response = await res.Content.ReadAsAsync<Response>();
-					return response;
+					return await res.Content.ReadAsAsync<Response>();
 				}
 			}
 			catch (HttpRequestException ex)
